@@ -9,7 +9,7 @@ public class AdmobBanner : MonoBehaviour {
 	/// </summary>
 	public static AdmobBanner instance()
 	{
-		if(_instance == null){
+		if((object)_instance == null){
 			_instance = new AdmobBanner();
 			_instance.InstentiateBanner();
 		}		
@@ -22,7 +22,7 @@ public class AdmobBanner : MonoBehaviour {
 	/// </summary>
 	private void Awake()
 	{
-		if (_instance == null){
+		if ((object)_instance == null){
 			_instance = this;
 			_instance.InstentiateBanner();
 			DontDestroyOnLoad (this);

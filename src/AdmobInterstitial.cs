@@ -10,7 +10,7 @@ public class AdmobInterstitial : MonoBehaviour {
 	/// </summary>
 	public static AdmobInterstitial instance()
 	{
-		if(_instance == null){
+		if((object)_instance == null){
 			_instance = new AdmobInterstitial();
 			_instance.instantiateInterstitital();
 		}		
@@ -23,7 +23,7 @@ public class AdmobInterstitial : MonoBehaviour {
 	/// </summary>
 	private void Awake()
 	{
-		if (_instance == null)
+		if ((object)_instance == null)
 		{
 			_instance = this;
 			_instance.instantiateInterstitital();

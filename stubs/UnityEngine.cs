@@ -7,8 +7,27 @@ using System.Reflection;
 
 namespace UnityEngine
 {
+#pragma warning disable 660, 661
+	// As in Unity, an object that the engine didn't make (a component made with new) compares equal to null.
 	public class Object
 	{
+		internal bool made;
+
+		static bool Null (Object o)
+		{
+			return o is null || !o.made;
+		}
+
+		public static bool operator == (Object a, Object b)
+		{
+			return Null (a) || Null (b) ? Null (a) && Null (b) : (object)a == (object)b;
+		}
+
+		public static bool operator != (Object a, Object b)
+		{
+			return !(a == b);
+		}
+
 		public static void Destroy (Object obj)
 		{
 			Console.WriteLine ("[Object] Destroy " + obj);
@@ -46,12 +65,14 @@ namespace UnityEngine
 		public GameObject (string name)
 		{
 			this.name = name;
+			made = true;
 		}
 
 		public T AddComponent<T> () where T : Component, new ()
 		{
 			T component = new T ();
 			component.gameObject = this;
+			component.made = true;
 			components.Add (component);
 			return component;
 		}

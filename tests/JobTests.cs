@@ -81,6 +81,8 @@ public class JobTests
 		Assert.Contains (Banner + "LoadAd test devices [SIMULATOR, YOUR_TEST_DEVICE_ID] keywords [unity]", setUp);
 		Assert.Contains (Interstitial + "created", setUp);
 		Assert.False (GameConstants.videoAdShown);
+		Assert.Same (AdmobBanner.instance (), AdmobBanner.instance ());
+		Assert.Same (AdmobInterstitial.instance (), AdmobInterstitial.instance ());
 		Send<MMAds> ("Awake");
 		Assert.Equal ("", Read ());
 	}
