@@ -11,7 +11,7 @@ public class AdmobBanner : MonoBehaviour {
 	{
 		if((object)_instance == null){
 			_instance = new AdmobBanner();
-			_instance.InstentiateBanner();
+			_instance.InstantiateBanner();
 		}		
 		return _instance;
 	}
@@ -24,7 +24,7 @@ public class AdmobBanner : MonoBehaviour {
 	{
 		if ((object)_instance == null){
 			_instance = this;
-			_instance.InstentiateBanner();
+			_instance.InstantiateBanner();
 			DontDestroyOnLoad (this);
 		}
 		else if (this != _instance){
@@ -42,9 +42,9 @@ public class AdmobBanner : MonoBehaviour {
 	void Update () {
 	}
 
-	private void InstentiateBanner()
+	private void InstantiateBanner()
 	{
-		print ("[AdmobBanner]-> InstentiateBanner ()");
+		print ("[AdmobBanner]-> InstantiateBanner ()");
 		this.bannerView = new BannerView(AdNetworkID_Android.AD_MOB_ID, AdSize.SmartBanner, AdPosition.Bottom);
 		AdRequest request = new AdRequest.Builder()
 			.AddTestDevice(AdRequest.TestDeviceSimulator)

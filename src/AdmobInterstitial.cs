@@ -12,7 +12,7 @@ public class AdmobInterstitial : MonoBehaviour {
 	{
 		if((object)_instance == null){
 			_instance = new AdmobInterstitial();
-			_instance.instantiateInterstitital();
+			_instance.instantiateInterstitial();
 		}		
 		return _instance;
 	}
@@ -26,7 +26,7 @@ public class AdmobInterstitial : MonoBehaviour {
 		if ((object)_instance == null)
 		{
 			_instance = this;
-			_instance.instantiateInterstitital();
+			_instance.instantiateInterstitial();
 			DontDestroyOnLoad (this);
 		}
 		else if (this != _instance) 
@@ -46,9 +46,9 @@ public class AdmobInterstitial : MonoBehaviour {
 		
 	}
 	
-	private void instantiateInterstitital()
+	private void instantiateInterstitial()
 	{
-		print ("[AdmobInterstitial]-> instantiateInterstitital ()");
+		print ("[AdmobInterstitial]-> instantiateInterstitial ()");
 		this.interstitial = new InterstitialAd (AdNetworkID_Android.AD_MOB_INTERSTITIAL_ID);
 		this.interstitial.AdLoaded += this.HandleAdLoaded;
 		this.interstitial.AdFailedToLoad += this.HandleAdFailedToLoad;
