@@ -19,14 +19,14 @@ public class InOrder : ITestCaseOrderer
 }
 
 [TestCaseOrderer ("InOrder", "tests")]
-public class JobTests
+public class GameTests
 {
 	const string Banner = "[BannerView YOUR_ADMOB_BANNER_UNIT_ID] ";
 	const string Interstitial = "[InterstitialAd YOUR_ADMOB_INTERSTITIAL_UNIT_ID] ";
 	const string Video = "[Advertisement] Show defaultZone";
 	StringWriter output = new StringWriter ();
 
-	public JobTests ()
+	public GameTests ()
 	{
 		Console.SetOut (output);
 		Application.platform = RuntimePlatform.Android;
